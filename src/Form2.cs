@@ -76,8 +76,8 @@ namespace _00copy
 			// The designer size is replaced by the size the form actually opens with.
 			form2_Width_org = base.Width;
 			form2_Height_org = base.Height;
-			form2_Width_start = Form1.form1_Width_start;
-			form2_Height_start = Form1.form1_Height_start;
+			form2_Width_start = base.Width;
+			form2_Height_start = base.Height;
 		}
 
 		private void Form2_FormClosing(object sender, FormClosingEventArgs e)
@@ -99,15 +99,15 @@ namespace _00copy
 
 		public void reset_form()
 		{
-			base.Size = new Size(Form1.form1_width_org, Form1.form1_Height_org);
+			base.Size = new Size(form2_Width_org, form2_Height_org);
 			form2_Width_start = base.Width;
 			form2_Height_start = base.Height;
 			size_nomal = true;
 			base.Text = form_text;
 			// The large size is 1.2 times the original, e.g. a width of 472 gives 566 after
 			// truncation.
-			Form1.form2_Width2 = (int)((double)Form1.form1_width_org * 1.2);
-			Form1.form2_Height2 = (int)((double)Form1.form1_Height_org * 1.2);
+			Form1.form2_Width2 = (int)((double)form2_Width_org * 1.2);
+			Form1.form2_Height2 = (int)((double)form2_Height_org * 1.2);
 		}
 
 		/// <summary>

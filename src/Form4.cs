@@ -72,10 +72,14 @@ namespace _00copy
 			for (int i = 0; i < array.Length; i++)
 			{
 				// Empty entries are skipped. Dropped paths are appended, each on its own line,
-				// after the existing text.
+				// after the existing text, whose last line is ended first if it has no line break.
 				if (!(array[i] == ""))
 				{
 					string str = array[i];
+					if (textBox.Text != "" && !textBox.Text.EndsWith(Environment.NewLine))
+					{
+						textBox.Text += Environment.NewLine;
+					}
 					textBox.Text = textBox.Text + str + Environment.NewLine;
 				}
 			}

@@ -168,7 +168,8 @@ namespace App.Tests
 		public void log_size_toggles_between_the_start_size_and_the_large_size()
 		{
 			Form2 log = open_log();
-			Size normal = new Size(Form1.form1_width_org, Form1.form1_Height_org);
+			// The log window's own original size (Form2.form2_Width_org), not the main window's.
+			Size normal = new Size(472, 369);
 			Assert.Equal(normal, log.Size);
 			click(log, "size_button");
 			Assert.Equal(new Size((int)(normal.Width * 1.2), (int)(normal.Height * 1.2)), log.Size);
@@ -343,14 +344,16 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void path_list_drop_skips_empty_entries_and_a_drag_that_is_not_of_files_is_refused()
+		public void path_list_drop_skips_empty_entries_ends_an_open_last_line_and_a_drag_that_is_not_of_files_is_refused()
 		{
 			using (Form4 form4 = new Form4(null))
 			{
 				TextBox list = box(form4, "textBox1");
-				list.Text = "/tmp/x" + Environment.NewLine;
+				list.Text = "/tmp/x";
 				drag(list, "OnDragDrop", files("", "/tmp/y", ""));
 				Assert.Equal("/tmp/x" + Environment.NewLine + "/tmp/y" + Environment.NewLine, list.Text);
+				drag(list, "OnDragDrop", files("/tmp/z"));
+				Assert.Equal("/tmp/x" + Environment.NewLine + "/tmp/y" + Environment.NewLine + "/tmp/z" + Environment.NewLine, list.Text);
 				Assert.Equal(DragDropEffects.None, drag(list, "OnDragEnter", new DataObject(DataFormats.Text, "x")).Effect);
 				Assert.Equal(DragDropEffects.All, drag(list, "OnDragEnter", files("/tmp/y")).Effect);
 			}
