@@ -88,8 +88,6 @@ namespace _00copy
 			Hide();
 			Form1.form2_Width_end = base.Width;
 			Form1.form2_Height_end = base.Height;
-			Form1.form2_Width_end = base.Width;
-			Form1.form2_Height_end = base.Height;
 		}
 
 		public void set_form(int width, int height)
@@ -106,8 +104,8 @@ namespace _00copy
 			base.Text = form_text;
 			// The large size is 1.2 times the original, e.g. a width of 472 gives 566 after
 			// truncation.
-			Form1.form2_Width2 = (int)((double)form2_Width_org * 1.2);
-			Form1.form2_Height2 = (int)((double)form2_Height_org * 1.2);
+			Form1.form2_Width2 = (int)(form2_Width_org * ENLARGE);
+			Form1.form2_Height2 = (int)(form2_Height_org * ENLARGE);
 		}
 
 		/// <summary>
