@@ -107,8 +107,8 @@ namespace _00copy
 		{
 			TextBox textBox = (TextBox)sender;
 			// Only the first dropped path is kept.
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop, autoConvert: false);
-			textBox.Text = array[0];
+			string[] paths = (string[])e.Data.GetData(DataFormats.FileDrop, autoConvert: false);
+			textBox.Text = paths[0];
 		}
 
 		private void tB_input_DragEnter(object sender, DragEventArgs e)

@@ -68,19 +68,18 @@ namespace _00copy
 		private void textBox1_DragDrop(object sender, DragEventArgs e)
 		{
 			TextBox textBox = (TextBox)sender;
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop, autoConvert: false);
-			for (int i = 0; i < array.Length; i++)
+			string[] paths = (string[])e.Data.GetData(DataFormats.FileDrop, autoConvert: false);
+			for (int i = 0; i < paths.Length; i++)
 			{
 				// Empty entries are skipped. Dropped paths are appended, each on its own line,
 				// after the existing text, whose last line is ended first if it has no line break.
-				if (!(array[i] == ""))
+				if (paths[i] != "")
 				{
-					string str = array[i];
 					if (textBox.Text != "" && !textBox.Text.EndsWith(Environment.NewLine))
 					{
 						textBox.Text += Environment.NewLine;
 					}
-					textBox.Text = textBox.Text + str + Environment.NewLine;
+					textBox.Text = textBox.Text + paths[i] + Environment.NewLine;
 				}
 			}
 		}
